@@ -10,7 +10,8 @@ namespace Torrimex.Navsuite.Tests
     public class VoyageStatusTests
     {
         /// <summary>
-        /// A status with every field set to a value that no other field holds.
+        /// A status whose Geo and Guid fields each hold a value that no other field holds; the four
+        /// flags can take only two values, so a swap of two equal flags would go unseen.
         /// </summary>
         private static VoyageStatus DistinctStatus()
         {
