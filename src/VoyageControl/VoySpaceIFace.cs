@@ -42,7 +42,7 @@ namespace Torrimex.Navsuite.VoyageControl
         /// The object is active.
         /// Note: this should always currently be 0xFFFFFFFF - do not change.
         /// </summary>
-        On = unchecked((uint)0xFFFFFFFF),
+        On = 0xFFFFFFFF,
 
         /// <summary>
         /// Bits may be combined. The trailing comments list which object kinds each bit applies to.
@@ -84,9 +84,9 @@ namespace Torrimex.Navsuite.VoyageControl
         AnchorPoint = 0x00100000,                           //       UserPoint
 
         /// <summary>
-        /// The high bit, 0x80000000, written in decimal. It fits only because the enum is uint.
+        /// The high bit. It fits only because the enum is uint.
         /// </summary>
-        DisplayOnChart = 2147483648,
+        DisplayOnChart = 0x80000000,
     }
 
     [Obfuscation(Feature = "renaming")]
