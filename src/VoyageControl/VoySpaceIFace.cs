@@ -357,9 +357,9 @@ namespace Torrimex.Navsuite.VoyageControl
         /// <summary>
         /// get the route point with the given position or null of no match found
         /// </summary>
-        /// <param name="ID">the position</param>
+        /// <param name="pos">the position</param>
         /// <returns>the route point, or null of no match found</returns>
-        IRoutePoint Point(Geo.GlobePoint ID);
+        IRoutePoint Point(Geo.GlobePoint pos);
 
         // mutators
         void InsertAt(int index, IRoutePoint routePoint);
