@@ -33,10 +33,8 @@ namespace Torrimex.Navsuite.VoyageControl
 
         public override string ToString()
         {
-            // Arguments follow a different order than the labels: "hdg" prints
-            // ReadsHeadingFromSensor, "W1" prints ActiveRoutePoint, and "anchor" prints
-            // WaypointArrivalDistance, each shifted by one slot through AnchorID. Reorder labels
-            // and arguments together.
+            // Arguments follow the labels, not the order of the fields. Reorder labels and
+            // arguments together.
             return string.Format("Pos {0}, GV {1}, WV {2}, UndC? {3}, UndV {4}, Avg {5}, Rt {6}, RP {7}, W1 {8}, W2 {9} hdg {10} cruise {11} arrive {12} anchor {13} track {14}({15})",
                 Position, GroundVector, WaterVector, IsUnderwayForChart, IsUnderwayForVoyage, AverageSpeed, ActiveRoute, ActiveRoutePoint, LegW1, LegW2,
                 ReadsHeadingFromSensor, CruisingSpeed, WaypointArrivalDistance, AnchorID, ActiveTrack, IsTrackRecordingEnabled);
