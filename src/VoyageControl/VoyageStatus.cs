@@ -50,9 +50,9 @@ namespace Torrimex.Navsuite.VoyageControl
     {
         private Guid _Guid;
 
-        public DuplicateWRTNameException(Guid trackGuid)
+        public DuplicateWRTNameException(Guid existingObjectGuid)
         {
-            _Guid = trackGuid;
+            _Guid = existingObjectGuid;
         }
 
         public Guid ExistingObjectWithThatName
